@@ -33,7 +33,7 @@ public class DressupTrig : MonoBehaviour {
 			
 			// Turning off dragging fixes the item where it is set below, so it cannot be picked up
 			// again.
-			col.gameObject.GetComponent<DragForScene6>().enabled = false;
+			col.gameObject.GetComponent<Drag>().enabled = false;
 			
 			// Children 0-2 are the dress variants, 3-5 the hats and 6-8 the shoes, so the child
 			// order in the hierarchy must match.
@@ -53,7 +53,7 @@ public class DressupTrig : MonoBehaviour {
 		{
 			Debug.Log("inside1");
 			
-			col.gameObject.GetComponent<DragForScene6>().enabled = false;
+			col.gameObject.GetComponent<Drag>().enabled = false;
 			
 			gameObject.transform.GetChild(0).GetComponent<MeshRenderer>().enabled = false;
 			
@@ -69,7 +69,7 @@ public class DressupTrig : MonoBehaviour {
 		{
 			Debug.Log("inside1");
 			
-			col.gameObject.GetComponent<DragForScene6>().enabled = false;
+			col.gameObject.GetComponent<Drag>().enabled = false;
 			
 			gameObject.transform.GetChild(0).GetComponent<MeshRenderer>().enabled = false;
 			
@@ -87,7 +87,7 @@ public class DressupTrig : MonoBehaviour {
 		{
 			Debug.Log("inside2");
 			
-			col.gameObject.GetComponent<DragForScene6>().enabled = false;
+			col.gameObject.GetComponent<Drag>().enabled = false;
 			
 			gameObject.transform.GetChild(3).GetComponent<MeshRenderer>().enabled = true;
 			
@@ -104,7 +104,7 @@ public class DressupTrig : MonoBehaviour {
 		{
 			Debug.Log("inside2");
 			
-			col.gameObject.GetComponent<DragForScene6>().enabled = false;
+			col.gameObject.GetComponent<Drag>().enabled = false;
 			
 			gameObject.transform.GetChild(3).GetComponent<MeshRenderer>().enabled = false;
 			
@@ -120,7 +120,7 @@ public class DressupTrig : MonoBehaviour {
 		{
 			Debug.Log("inside2");
 			
-			col.gameObject.GetComponent<DragForScene6>().enabled = false;
+			col.gameObject.GetComponent<Drag>().enabled = false;
 			
 			gameObject.transform.GetChild(3).GetComponent<MeshRenderer>().enabled = false;
 			
@@ -137,7 +137,7 @@ public class DressupTrig : MonoBehaviour {
 		{
 			Debug.Log("inside3");
 			
-			col.gameObject.GetComponent<DragForScene6>().enabled = false;
+			col.gameObject.GetComponent<Drag>().enabled = false;
 			
 			gameObject.transform.GetChild(6).GetComponent<MeshRenderer>().enabled = true;
 			
@@ -153,7 +153,7 @@ public class DressupTrig : MonoBehaviour {
 		{
 			Debug.Log("inside3");
 			
-			col.gameObject.GetComponent<DragForScene6>().enabled = false;
+			col.gameObject.GetComponent<Drag>().enabled = false;
 			
 			gameObject.transform.GetChild(6).GetComponent<MeshRenderer>().enabled = false;
 			
@@ -168,7 +168,7 @@ public class DressupTrig : MonoBehaviour {
 		{
 			Debug.Log("inside3");
 			
-			col.gameObject.GetComponent<DragForScene6>().enabled = false;
+			col.gameObject.GetComponent<Drag>().enabled = false;
 			
 			gameObject.transform.GetChild(6).GetComponent<MeshRenderer>().enabled = false;
 			

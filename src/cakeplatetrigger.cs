@@ -63,7 +63,7 @@ public class cakeplatetrigger : MonoBehaviour {
 			iTween.MoveTo(cream, iTween.Hash ("Position", new Vector3(2.25f, -1.44f, 0), "time", 1.0f, "islocal", true, "easetype", "linear"));
 			yield return new WaitForSeconds (2.2f);
 			// The cream becomes draggable only after its 1 s slide in has finished.
-			cream.GetComponent<DragForCake>().enabled = true;
+			cream.GetComponent<Drag>().enabled = true;
 			cream.GetComponent<BoxCollider2D> ().enabled = true;
 			ind1.SetActive (true);
 		}else if(this.gameObject.tag == "pla" && col.gameObject.tag == "pie2"){
@@ -78,7 +78,7 @@ public class cakeplatetrigger : MonoBehaviour {
 			iTween.MoveTo(col.gameObject, iTween.Hash ("Position", new Vector3(-9.46f, 0.27f, 0), "time", 1.0f, "islocal", true, "easetype", "linear"));
 			iTween.MoveTo(cream2, iTween.Hash ("Position", new Vector3(2.25f, -1.44f, 0), "time", 1.0f, "islocal", true, "easetype", "linear"));
 			yield return new WaitForSeconds (2.2f);
-			cream2.GetComponent<DragForCake>().enabled = true;
+			cream2.GetComponent<Drag>().enabled = true;
 			cream2.GetComponent<BoxCollider2D> ().enabled = true;
 			ind1.SetActive (true);
 		}else if(this.gameObject.tag == "pla" && col.gameObject.tag == "pie3"){
@@ -93,13 +93,13 @@ public class cakeplatetrigger : MonoBehaviour {
 			iTween.MoveTo(col.gameObject, iTween.Hash ("Position", new Vector3(-9.46f, 0.27f, 0), "time", 1.0f, "islocal", true, "easetype", "linear"));
 			iTween.MoveTo(cream3, iTween.Hash ("Position", new Vector3(2.25f, -1.44f, 0), "time", 1.0f, "islocal", true, "easetype", "linear"));
 			yield return new WaitForSeconds (2.2f);
-			cream3.GetComponent<DragForCake>().enabled = true;
+			cream3.GetComponent<Drag>().enabled = true;
 			cream3.GetComponent<BoxCollider2D> ().enabled = true;
 			ind1.SetActive (true);
 		}else if(this.gameObject.tag == "pla" && col.gameObject.tag == "bott"){
 			ind1.SetActive (false);
 			col.gameObject.GetComponent<BoxCollider2D>().enabled = false;
-			col.gameObject.GetComponent<DragForCake>().enabled = false;
+			col.gameObject.GetComponent<Drag>().enabled = false;
 			iTween.MoveTo(col.gameObject, iTween.Hash ("Position", new Vector3(-1.27f, .7f, 0), "time", 1.0f, "islocal", true, "easetype", "linear"));
 			iTween.RotateTo(col.gameObject, iTween.Hash ("Rotation", new Vector3(0f,0f,85f), "time", 1.0f, "islocal", true, "easetype", "linear","delay",1f));
 			// Timeline from contact: 0 to 1 s the bottle slides, 1 to 2 s it tilts. At 1 s its own
@@ -136,7 +136,7 @@ public class cakeplatetrigger : MonoBehaviour {
 			done.Play ();
 			comp.Play ();
 			yield return new WaitForSeconds (2.2f);
-			texture2.GetComponent<DragForCake>().enabled = true;
+			texture2.GetComponent<Drag>().enabled = true;
 			texture2.GetComponent<BoxCollider2D> ().enabled = true;
 			ind1.SetActive (true);
 		}else if(this.gameObject.tag == "pla" && col.gameObject.tag == "tex2"){
@@ -148,7 +148,7 @@ public class cakeplatetrigger : MonoBehaviour {
 			done.Play ();
 			comp.Play ();
 			yield return new WaitForSeconds (2.2f);
-			texture3.GetComponent<DragForCake>().enabled = true;
+			texture3.GetComponent<Drag>().enabled = true;
 			texture3.GetComponent<BoxCollider2D> ().enabled = true;
 			ind1.SetActive (true);
 		}else if(this.gameObject.tag == "pla" && col.gameObject.tag == "tex3"){
@@ -160,7 +160,7 @@ public class cakeplatetrigger : MonoBehaviour {
 			done.Play ();
 			comp.Play ();
 			yield return new WaitForSeconds (2.2f);
-			texture4.GetComponent<DragForCake>().enabled = true;
+			texture4.GetComponent<Drag>().enabled = true;
 			texture4.GetComponent<BoxCollider2D> ().enabled = true;
 			ind1.SetActive (true);
 		}else if(this.gameObject.tag == "pla" && col.gameObject.tag == "tex4"){
@@ -172,7 +172,7 @@ public class cakeplatetrigger : MonoBehaviour {
 			done.Play ();
 			comp.Play ();
 			yield return new WaitForSeconds (2.2f);
-			texture5.GetComponent<DragForCake>().enabled = true;
+			texture5.GetComponent<Drag>().enabled = true;
 			texture5.GetComponent<BoxCollider2D> ().enabled = true;
 			ind1.SetActive (true);
 		}else if(this.gameObject.tag == "pla" && col.gameObject.tag == "tex5"){
@@ -184,7 +184,7 @@ public class cakeplatetrigger : MonoBehaviour {
 			done.Play ();
 			comp.Play ();
 			yield return new WaitForSeconds (2.2f);
-			texture6.GetComponent<DragForCake>().enabled = true;
+			texture6.GetComponent<Drag>().enabled = true;
 			texture6.GetComponent<BoxCollider2D> ().enabled = true;
 			ind1.SetActive (true);
 		}else if(this.gameObject.tag == "pla" && col.gameObject.tag == "tex6"){
@@ -196,7 +196,7 @@ public class cakeplatetrigger : MonoBehaviour {
 			done.Play ();
 			comp.Play ();
 			yield return new WaitForSeconds (2.2f);
-			texture7.GetComponent<DragForCake>().enabled = true;
+			texture7.GetComponent<Drag>().enabled = true;
 			texture7.GetComponent<BoxCollider2D> ().enabled = true;
 			ind1.SetActive (true);
 		}else if(this.gameObject.tag == "pla" && col.gameObject.tag == "tex7"){
@@ -208,7 +208,7 @@ public class cakeplatetrigger : MonoBehaviour {
 			done.Play ();
 			comp.Play ();
 			yield return new WaitForSeconds (2.2f);
-			texture8.GetComponent<DragForCake>().enabled = true;
+			texture8.GetComponent<Drag>().enabled = true;
 			texture8.GetComponent<BoxCollider2D> ().enabled = true;
 			ind1.SetActive (true);
 		}else if(this.gameObject.tag == "pla" && col.gameObject.tag == "tex8"){
@@ -314,7 +314,7 @@ public class cakeplatetrigger : MonoBehaviour {
 	IEnumerator forcakee3()
 	{
 		yield return new WaitForSeconds (2.2f);
-		texture.GetComponent<DragForCake>().enabled = true;
+		texture.GetComponent<Drag>().enabled = true;
 		texture.GetComponent<BoxCollider2D> ().enabled = true;
 		ind1.SetActive (true);
 	}
