@@ -10,13 +10,6 @@ using Object = UnityEngine.Object;
 /// buttons call, drags and drops, and waits. Each ends with the step that leaves the scene.
 /// </summary>
 public static class Players {
-	public static readonly Dictionary<string, Action> Table = new Dictionary<string, Action> {
-		{ "1_Main_Scene", MainScene }, { "2_Goto_Store", GotoStore }, { "3_Store_Selection_Scene", StoreSelection },
-		{ "4_Road_scene", Road }, { "4_MiniGame", MiniGame }, { "4_MiniGame4a", MiniGame4a }, { "5_Bakery_Scene", Bakery },
-		{ "LoadingScene", Dressing }, { "7_Making_Mixture", MakingMixture }, { "8_OvenScene", Oven },
-		{ "9_Cake_Cutting", CakeCutting }, { "10_Deco_Cake", DecoCake }, { "11_final_Scene", Final }, { "ColorMixing", ColorMixing },
-	};
-
 	static T Find<T>() where T : Component => Object.FindObjectOfType<T> ();
 
 	/// <summary>Back from the final scene (its Sound off) the player leaves the game; else music, the panel and play.</summary>

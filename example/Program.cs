@@ -14,7 +14,7 @@ public static class Program {
 		Engine.LoadScene (args.Length > 0 ? args [0] : "1_Main_Scene");
 		while (!Engine.quit) {
 			string scene = Engine.LoadedScene;
-			Players.Table [scene] ();
+			Scenes.Table [scene].play ();
 			Report (scene);
 			for (int i = 0; i < 30 * Engine.FramesPerSecond && Engine.LoadedScene == scene && !Engine.quit; i++) Engine.Frame ();
 			if (Engine.LoadedScene == scene && !Engine.quit) throw new InvalidOperationException (scene + " loaded no other scene");

@@ -10,15 +10,19 @@ using static Host;
 /// as Unity would load them from the scene file. The colour-mixing level is keyed by its script.
 /// </summary>
 public static class Scenes {
-	public static readonly Dictionary<string, Action> Table = new Dictionary<string, Action> {
-		{ "1_Main_Scene", MainScene }, { "2_Goto_Store", GotoStore }, { "3_Store_Selection_Scene", StoreSelection },
-		{ "4_Road_scene", Road }, { "4_MiniGame", MiniGame }, { "4_MiniGame4a", MiniGame4a }, { "5_Bakery_Scene", Bakery },
-		{ "LoadingScene", Dressing }, { "7_Making_Mixture", MakingMixture }, { "8_OvenScene", Oven },
-		{ "9_Cake_Cutting", CakeCutting }, { "10_Deco_Cake", DecoCake }, { "11_final_Scene", Final }, { "ColorMixing", ColorMixing },
+	/// <summary>Each scene's builder and its player.</summary>
+	public static readonly Dictionary<string, (Action build, Action play)> Table = new Dictionary<string, (Action, Action)> {
+		{ "1_Main_Scene", (MainScene, Players.MainScene) }, { "2_Goto_Store", (GotoStore, Players.GotoStore) },
+		{ "3_Store_Selection_Scene", (StoreSelection, Players.StoreSelection) }, { "4_Road_scene", (Road, Players.Road) },
+		{ "4_MiniGame", (MiniGame, Players.MiniGame) }, { "4_MiniGame4a", (MiniGame4a, Players.MiniGame4a) },
+		{ "5_Bakery_Scene", (Bakery, Players.Bakery) }, { "LoadingScene", (Dressing, Players.Dressing) },
+		{ "7_Making_Mixture", (MakingMixture, Players.MakingMixture) }, { "8_OvenScene", (Oven, Players.Oven) },
+		{ "9_Cake_Cutting", (CakeCutting, Players.CakeCutting) }, { "10_Deco_Cake", (DecoCake, Players.DecoCake) },
+		{ "11_final_Scene", (Final, Players.Final) }, { "ColorMixing", (ColorMixing, Players.ColorMixing) },
 	};
 
 	public static void Register(){
-		foreach (var scene in Table) Engine.Scenes [scene.Key] = () => { NewScene (); scene.Value (); };
+		foreach (var scene in Table) Engine.Scenes [scene.Key] = () => { NewScene (); scene.Value.build (); };
 	}
 
 	static void MainScene(){

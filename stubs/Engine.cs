@@ -64,7 +64,7 @@ namespace UnityEngine
 				Call(b, "Start");
 			}
 			foreach (MonoBehaviour b in Live().Where(b => b.started).ToList())
-				if (b.enabled && !b.gameObject.destroyed && b.gameObject.activeInHierarchy) Call(b, "Update");
+				if (b.enabled && b.gameObject.components.Contains(b) && !b.gameObject.destroyed && b.gameObject.activeInHierarchy) Call(b, "Update");
 			foreach (Repeat r in repeats.ToList())
 				while (repeats.Contains(r) && now >= r.next - Epsilon)
 				{

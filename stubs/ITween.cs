@@ -3,6 +3,7 @@
 // on inactive objects). Not iTween's code.
 using System;
 using System.Collections;
+using System.Linq;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
@@ -31,10 +32,10 @@ public class iTween : MonoBehaviour
 	static void Begin(GameObject target, string kind, Hashtable args)
 	{
 		if (!(args[kind] is Vector3 to)) return;
-		foreach (iTween running in target.GetComponents<iTween>())
-			if (running.kind == kind) Destroy(running);
-		iTween t = target.AddComponent<iTween>();
+		iTween t = target.GetComponents<iTween>().FirstOrDefault(running => running.kind == kind) ?? target.AddComponent<iTween>();
 		t.kind = kind;
+		t.clock = 0;
+		t.begun = false;
 		t.to = to;
 		t.isLocal = args["islocal"] is true;
 		t.delay = Convert.ToSingle(args["delay"] ?? 0);
