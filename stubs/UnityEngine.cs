@@ -25,7 +25,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
 		public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
@@ -36,8 +35,6 @@ namespace UnityEngine
 	public struct Quaternion
 	{
 		public Vector3 eulerAngles;
-		public static Quaternion identity => new Quaternion();
-		public static Quaternion Euler(float x, float y, float z) => new Quaternion { eulerAngles = new Vector3(x, y, z) };
 	}
 
 	public struct Color
@@ -285,7 +282,7 @@ namespace UnityEngine
 
 		public void AddForce(Vector2 force, ForceMode2D mode)
 		{
-			velocity = velocity + (mode == ForceMode2D.Impulse ? force / mass : force * Time.deltaTime / mass);
+			if (mode == ForceMode2D.Impulse) velocity = velocity + force / mass;
 		}
 	}
 
