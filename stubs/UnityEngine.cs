@@ -123,7 +123,6 @@ namespace UnityEngine
 		internal GameObject CopyOf(Transform parent, string copyName)
 		{
 			var copy = new GameObject(copyName) { tag = tag, active = active };
-			copy.transform.localPosition = transform.localPosition;
 			copy.transform.localEulerAngles = transform.localEulerAngles;
 			copy.transform.localScale = transform.localScale;
 			copy.transform.parent = parent;
