@@ -14,6 +14,10 @@ public class BakeryScene : MonoBehaviour {
 	public AudioSource clk,end;
 	public static IEnumerator cor;
     public GameObject triger;
+	// Each load of the shop starts from the first request, a replay of the store level too.
+	void Awake () {
+		RandItem = 0;GameManager.Instance.itemcount = 0;
+	}
     /// <summary>
     /// Public because the trolley calls Start again to spawn the next item.
     /// </summary>

@@ -94,7 +94,7 @@ public class ColorMixing : MonoBehaviour
          mach_s.Stop();
          material.transform.GetChild(0).GetComponent<BoxCollider>().enabled=true;
          material.transform.GetChild(0).GetComponent<Drag>().enabled=true;
-         bowl.GetComponent<BoxCollider>().enabled=false;
+         bowl2.GetComponent<BoxCollider>().enabled=false;
          iTween.MoveTo(bowl2,iTween.Hash("Position",new Vector3(6.028795f,-0.499243f,0),"time",1f,"islocal",true,"easetype","linear","delay",2f));
          iTween.MoveTo(bowl3,iTween.Hash("Position",new Vector3(0.5283169f,-2.156881f,0),"time",1f,"islocal",true,"easetype","linear","delay",3f));
          bowl3.SetActive(true);
@@ -118,7 +118,7 @@ public class ColorMixing : MonoBehaviour
          mach_s.Stop();
          material.transform.GetChild(0).GetComponent<BoxCollider>().enabled=true;
          material.transform.GetChild(0).GetComponent<Drag>().enabled=true;
-         bowl.GetComponent<BoxCollider>().enabled=false;
+         bowl3.GetComponent<BoxCollider>().enabled=false;
          iTween.MoveTo(bowl3,iTween.Hash("Position",new Vector3(6.028795f,-0.499243f,0),"time",1f,"islocal",true,"easetype","linear","delay",2f));
          iTween.MoveTo(bowl4,iTween.Hash("Position",new Vector3(0.5283169f,-2.156881f,0),"time",1f,"islocal",true,"easetype","linear","delay",3f));
          bowl4.SetActive(true);

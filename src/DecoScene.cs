@@ -70,18 +70,15 @@ public class DecoScene : MonoBehaviour
         }
         forincre[GameManager.Instance.nu].SetActive(true);
     }  
-    /// <summary>
-    /// Writes nu3 but toggles forforks, while forksss toggles forplate.
-    /// </summary>
     public void platesss(int num3){
         done.Play();
         comp.Play();
         GameManager.Instance.nu3=num3-1;
         for (int a = 0; a <= 3; a++)
         {
-            forforks[a].SetActive(false);
+            forplate[a].SetActive(false);
         }
-        forforks[GameManager.Instance.nu3].SetActive(true);
+        forplate[GameManager.Instance.nu3].SetActive(true);
     }  
     public void forksss(int num2){
         done.Play();
@@ -89,9 +86,9 @@ public class DecoScene : MonoBehaviour
          GameManager.Instance.nu2=num2-1;
         for (int a = 0; a <= 3; a++)
         {
-            forplate[a].SetActive(false);
+            forforks[a].SetActive(false);
         }
-        forplate[GameManager.Instance.nu2].SetActive(true);
+        forforks[GameManager.Instance.nu2].SetActive(true);
     }  
     #endregion
     public void next2()

@@ -21,8 +21,8 @@ public class MainScene : MonoBehaviour {
 		GameManager.Instance.bottlcount = 0;GameManager.Instance.flour = false;GameManager.Instance.flour2 = false;
 		GameManager.Instance.machcount = 0;GameManager.Instance.dresscount = 0;GameManager.Instance.itemcount = 0;
 		GameManager.Instance.topingcount =0;GameManager.Instance.nu = 0;GameManager.Instance.nu2 = 0;
-		// RandItem and bowlcount are statics, so they keep old values across scenes unless cleared
-		// here.
+		// RandItem and bowlcount are statics, so they keep old values across scenes; the shop
+		// clears RandItem and itemcount again on each load.
 		GameManager.Instance.nu3 = 0;BakeryScene.RandItem=0;GameManager.Instance.bg_s = false;
 		bowlmixtrig.bowlcount = 0;
 	}

@@ -23,6 +23,18 @@ public class BakeryAndDressingTests : SceneTest {
 	}
 
 	[Fact]
+	public void B1_ASecondVisitStartsFromTheFirstItem(){
+		Load<BakeryScene> ("5_Bakery_Scene");
+		Players.Bakery ();
+		var bakery = Load<BakeryScene> ("5_Bakery_Scene");
+		Wait (1.1f);
+		Assert.NotNull (GameObject.Find ("item0(Clone)"));
+		Drop (bakery.items [0], Trolley);
+		Wait (1.3f);
+		Assert.Equal (1, Game.itemcount);
+	}
+
+	[Fact]
 	public void B2_DraggedItemFollowsThePointerAndSnapsBack(){
 		var bakery = Load<BakeryScene> ("5_Bakery_Scene");
 		GameObject item = bakery.items [2];
@@ -76,8 +88,8 @@ public class BakeryAndDressingTests : SceneTest {
 	public void B3_TheSixthItemBringsNextAndUnlocksOnlyTheHighestLevel(int currentLevel, int unlockLevel, int after){
 		Game.currentLevel = currentLevel;
 		GameSaveData.Instance.unlockLevel = unlockLevel;
-		BakeryScene.RandItem = 5; Game.itemcount = 5;
 		var bakery = Load<BakeryScene> ("5_Bakery_Scene");
+		BakeryScene.RandItem = 5; Game.itemcount = 5;
 		Wait (1.1f);
 		Drop (bakery.items [5], Trolley);
 		Wait (2.3f);

@@ -192,8 +192,8 @@ public class CakeAndDecoTests : SceneTest {
 		var scene = Load<DecoScene> ("10_Deco_Cake");
 		scene.incree (2); scene.platesss (3); scene.forksss (1);
 		Assert.Equal (new[] { false, true, false, false }, scene.forincre.Select (o => o.activeSelf));
-		Assert.Equal (new[] { false, false, true, false }, scene.forforks.Select (o => o.activeSelf));
-		Assert.Equal (new[] { true, false, false, false }, scene.forplate.Select (o => o.activeSelf));
+		Assert.Equal (new[] { false, false, true, false }, scene.forplate.Select (o => o.activeSelf));
+		Assert.Equal (new[] { true, false, false, false }, scene.forforks.Select (o => o.activeSelf));
 		Assert.Equal (new[] { 1, 0, 2 }, new[] { Game.nu, Game.nu2, Game.nu3 });
 		Assert.True (scene.done.isPlaying && scene.comp.isPlaying);
 		scene.next2 ();
@@ -226,16 +226,19 @@ public class CakeAndDecoTests : SceneTest {
 		Engine.Frame ();
 		Assert.Equal (0, Game.machcount);
 		Assert.True (mixer.ind1.activeSelf);
-		mixer.play ();
-		Wait (1.7f);
-		Assert.False (Game.flour || mixer.machine2.GetComponent<tk2dButton> ().enabled);
-		Assert.True (mixer.bowl2.activeSelf && mixer.material.transform.GetChild (0).GetComponent<Drag> ().enabled);
-		Assert.Equal (1, Game.bottlcount);
-		Wait (4);
-		Assert.Equal (1, Game.machcount);
-		Assert.False (mixer.bowl.activeSelf);
-		Assert.True (mixer.bowl2.GetComponent<BoxCollider> ().enabled);
-		Game.machcount = 3;
+		GameObject[] bowls = { mixer.bowl, mixer.bowl2, mixer.bowl3, mixer.bowl4 };
+		for (int i = 0; i < 3; i++) {
+			Assert.True (bowls [i].GetComponent<BoxCollider> ().enabled);
+			mixer.play ();
+			Wait (1.7f);
+			Assert.False (Game.flour || mixer.machine2.GetComponent<tk2dButton> ().enabled);
+			Assert.False (bowls [i].GetComponent<BoxCollider> ().enabled);
+			Assert.True (bowls [i + 1].activeSelf && mixer.material.transform.GetChild (0).GetComponent<Drag> ().enabled);
+			Assert.Equal (i + 1, Game.bottlcount);
+			Wait (4);
+			Assert.Equal (i + 1, Game.machcount);
+			Assert.False (bowls [i].activeSelf);
+		}
 		mixer.play ();
 		Wait (3.7f);
 		NextIn (mixer.next);
