@@ -137,7 +137,7 @@ public static class Scenes {
 		for (int i = 1; i <= 3; i++) Item ("egg" + i, eggs, "ma4", false, typeof(tk2dSpriteAnimator)).GetComponent<tk2dSpriteAnimator> ().enabled = false;
 		foreach (string sprite in new[] { "flour", "flour2", "flour3" }) Make (sprite, null, "Untagged", typeof(tk2dSprite));
 		var maker = Script<MakingMixture> ("bowl", "bow", typeof(BoxCollider));
-		foreach (string layer in new[] { "milklayer", "oillayer", "florlayer", "egglayer" }) N (layer).transform.localScale = new Vector3 ();
+		foreach (string layer in new[] { "milklayer", "oillayer", "florlayer", "egglayer", "mix_layer" }) N (layer).transform.localScale = new Vector3 ();
 		GameObject bowls = Make ("bowls");
 		GameObject mixed = Item ("bowl2", bowls, "bow", true);
 		Make ("bowl2_layer", mixed);
@@ -202,7 +202,6 @@ public static class Scenes {
 		var deco = Script<DecoCake> ("DecoCake");
 		var car = Script<CarTrig> ("car", "car", typeof(BoxCollider));
 		GameObject cookies = Make ("plate1");
-		Alias ("cookbox", cookies);
 		Item ("cookie1", cookies, "cok1", false); Item ("cookie2", cookies, "cok2");
 		GameObject material = Make ("material");
 		foreach (string colour in new[] { "pur", "blu", "bro", "sky" })
@@ -240,8 +239,9 @@ public static class Scenes {
 			BowlTig bowl = Script<BowlTig> (name, "bow", typeof(BoxCollider));
 			bowl.gameObject.SetActive (name == "bowl");
 			bowl.GetComponent<BoxCollider> ().enabled = name == "bowl";
+			bowl.milklayer = Make (name + "_milk", bowl.gameObject); bowl.florlayer = Make (name + "_flour", bowl.gameObject);
+			bowl.milklayer.transform.localScale = bowl.florlayer.transform.localScale = new Vector3 ();
 		}
-		foreach (string layer in new[] { "milklayer", "oillayer", "florlayer", "egglayer" }) N (layer).transform.localScale = new Vector3 ();
 		Hide (N ("ind2"), N ("ind3"));
 		Wire (mixer);
 		foreach (string name in new[] { "bowl", "bowl2", "bowl3", "bowl4" }) Wire (N (name).GetComponent<BowlTig> ());
