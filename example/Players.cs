@@ -139,7 +139,7 @@ public static class Players {
 		Wait (2.1f);
 		Drop (deco.plate1.transform.GetChild (0).gameObject, car);
 		Drop (deco.plate1.transform.GetChild (1).gameObject, car); Wait (1.1f);
-		Click (deco.pur_btn); Wait (2.1f);
+		Click (deco.pur_btn); Wait (3.1f);
 		Drop (deco.bowl, car); Wait (4.5f);
 		deco.top1 (); Wait (1.1f);
 		var panels = Find<DecoScene> ();

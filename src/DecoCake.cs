@@ -134,7 +134,7 @@ public class DecoCake : MonoBehaviour {
 	/// away.
 	/// </summary>
 	IEnumerator forbowlcolor(){
-		yield return new WaitForSeconds (2);
+		yield return new WaitForSeconds (3);
 		bowl.GetComponent<Drag> ().enabled = true;
 		bowl.GetComponent<BoxCollider>().enabled = true;
 		ind1.SetActive (true);

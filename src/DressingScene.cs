@@ -22,8 +22,9 @@ public class DressingScene : MonoBehaviour {
 		for_dress.SetActive (true);
 		for_hat.SetActive (false);
 		for_shoes.SetActive (false);
-		// Pressing the button again spawns another set; earlier clones are not destroyed and the
-		// static fields only point to the newest ones.
+		// Pressing the button again replaces the earlier set, so the static fields point to the
+		// clones on screen.
+		Destroy (clone1); Destroy (clone2); Destroy (clone3);
 		clone1 = Instantiate (dress1, emp1.transform.position, gameObject.transform.rotation) as GameObject;
 		clone2 = Instantiate (dress2, emp2.transform.position, gameObject.transform.rotation) as GameObject;
 		clone3 = Instantiate (dress3, emp3.transform.position, gameObject.transform.rotation) as GameObject;
@@ -40,6 +41,7 @@ public class DressingScene : MonoBehaviour {
 		for_dress.SetActive (false);
 		for_hat.SetActive (true);
 		for_shoes.SetActive (false);
+		Destroy (clone4); Destroy (clone5); Destroy (clone6);
 		clone4 = Instantiate (hat1, emp1.transform.position, gameObject.transform.rotation) as GameObject;
 		clone5 = Instantiate (hat2, emp2.transform.position, gameObject.transform.rotation) as GameObject;
 		clone6 = Instantiate (hat3, emp3.transform.position, gameObject.transform.rotation) as GameObject;
@@ -54,6 +56,7 @@ public class DressingScene : MonoBehaviour {
 		for_dress.SetActive (false);
 		for_hat.SetActive (false);
 		for_shoes.SetActive (true);
+		Destroy (clone7); Destroy (clone8); Destroy (clone9);
 		clone7 = Instantiate (sho1, emp1.transform.position, gameObject.transform.rotation) as GameObject;
 		clone8 = Instantiate (sho2, emp2.transform.position, gameObject.transform.rotation) as GameObject;
 		clone9 = Instantiate (sho3, emp3.transform.position, gameObject.transform.rotation) as GameObject;

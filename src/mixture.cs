@@ -135,7 +135,7 @@ public class mixture : MonoBehaviour {
 		{
 			if(temp2 != 0)
 			{
-				flour.GetComponent<tk2dSprite>().color = new Color(1, 1, 1, temp2);
+				flour2.GetComponent<tk2dSprite>().color = new Color(1, 1, 1, temp2);
 				temp2 -= 0.01f;
 
 			}

@@ -113,8 +113,9 @@ public class BakeryAndDressingTests : SceneTest {
 	[InlineData ("dress", "for_dress", "cloneofdress")]
 	[InlineData ("hat", "for_hat", "cloneofhat")]
 	[InlineData ("shoes", "for_shoes", "cloneofshoes")]
-	public void D1_CategoryShowsItsPanelAndThreeItems(string category, string panel, string holder){
+	public void D1_CategoryShowsItsPanelAndThreeItemsEvenWhenPressedAgain(string category, string panel, string holder){
 		var dressing = Load<DressingScene> ("LoadingScene");
+		dressing.gameObject.SendMessage (category);
 		dressing.gameObject.SendMessage (category);
 		foreach (string p in new[] { "for_dress", "for_hat", "for_shoes" })
 			Assert.Equal (p == panel, ((GameObject)typeof(DressingScene).GetField (p).GetValue (dressing)).activeSelf);

@@ -112,7 +112,7 @@ public class CakeAndDecoTests : SceneTest {
 		Assert.Equal (colour, Game.colorcount);
 		Assert.Equal (Enumerable.Range (0, 4).Select (i => i == colour), Enumerable.Range (0, 4).Select (i => Shown (deco.bowl.transform.GetChild (i).gameObject)));
 		Assert.All (new[] { deco.pur_btn, deco.blu_btn, deco.bro_btn, deco.sky_btn }, b => Assert.False (b.GetComponent<tk2dButton> ().enabled));
-		Wait (2);
+		Wait (3);
 		Assert.True (deco.bowl.GetComponent<Drag> ().enabled);
 	}
 

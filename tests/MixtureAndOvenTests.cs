@@ -84,6 +84,7 @@ public class MixtureAndOvenTests : SceneTest {
 		Wait (4);
 		Assert.False (mix.bowl.activeSelf);
 		Assert.True (mix.bowl2.activeSelf && mix.ind5.activeSelf);
+		Assert.True (mix.flour2.GetComponent<tk2dSprite> ().color.a < 0);
 		Wait (3);
 		At (1.885f, -2.3465f, mix.mix_bowl);
 	}
