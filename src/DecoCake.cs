@@ -83,8 +83,8 @@ public class DecoCake : MonoBehaviour {
 		GameManager.Instance.colorcount = 1;
 
 		bowl.transform.GetChild (GameManager.Instance.colorcount).GetComponent<MeshRenderer> ().enabled = true;
-		// The 1 second delay plus 2 second move ends at 3 seconds, later than forbowlcolor's 2
-		// second wait, so the bowl becomes draggable before it settles.
+		// The 1 second delay plus 2 second move ends at 3 seconds, when forbowlcolor's 3 second
+		// wait makes the bowl draggable.
 		iTween.MoveTo(bowl, iTween.Hash ("Position", new Vector3 (3.39f,-0.89f,0), "time", 2,"islocal",true, "easetype","linear","delay",1 ));
 		StartCoroutine (forbowlcolor ());
 
