@@ -23,17 +23,15 @@ public class GotoScene : MonoBehaviour {
 		dontpla.Play ();
 		yield return new WaitForSeconds(0.5f);
 		tex.text = string.Empty;
-		char[] charArray = text.ToCharArray();
-		foreach (char currentChar in charArray)
+		foreach (char currentChar in text)
 		{
 			yield return new WaitForSeconds(0.04f);
 			tex.text += currentChar.ToString();
 		}
 		yield return new WaitForSeconds(0.8f);
-		GameObject iso = go_btn;
 		// The go button stays inactive until the text has finished typing.
-		iso.GetComponent<Animator> ().enabled = true;
-		iso.GetComponent<tk2dButton>().enabled = true;
+		go_btn.GetComponent<Animator> ().enabled = true;
+		go_btn.GetComponent<tk2dButton>().enabled = true;
 
 	}
 	void go(){//onbtnclick
@@ -42,9 +40,8 @@ public class GotoScene : MonoBehaviour {
 		// Progress is deleted when starting here, so unlocked levels begin again from the start.
 		GameDataHelper.DeleteGameProgress ();
 		StartCoroutine (next2scene ());
-		GameObject dmm = go_btn;
-		dmm.GetComponent<Animator> ().enabled = false;
-		dmm.GetComponent<tk2dButton>().enabled = false;
+		go_btn.GetComponent<Animator> ().enabled = false;
+		go_btn.GetComponent<tk2dButton>().enabled = false;
     }
 	IEnumerator next2scene(){
 		yield return new WaitForSeconds(2);
