@@ -25,9 +25,9 @@ public class DressingScene : MonoBehaviour {
 		// Pressing the button again replaces the earlier set, so the static fields point to the
 		// clones on screen.
 		Destroy (clone1); Destroy (clone2); Destroy (clone3);
-		clone1 = Instantiate (dress1, emp1.transform.position, gameObject.transform.rotation) as GameObject;
-		clone2 = Instantiate (dress2, emp2.transform.position, gameObject.transform.rotation) as GameObject;
-		clone3 = Instantiate (dress3, emp3.transform.position, gameObject.transform.rotation) as GameObject;
+		clone1 = Instantiate (dress1, emp1.transform.position, gameObject.transform.rotation);
+		clone2 = Instantiate (dress2, emp2.transform.position, gameObject.transform.rotation);
+		clone3 = Instantiate (dress3, emp3.transform.position, gameObject.transform.rotation);
 		clone1.transform.parent = cloneofdress.transform;
 		clone2.transform.parent = cloneofdress.transform;
 		clone3.transform.parent = cloneofdress.transform;
@@ -42,9 +42,9 @@ public class DressingScene : MonoBehaviour {
 		for_hat.SetActive (true);
 		for_shoes.SetActive (false);
 		Destroy (clone4); Destroy (clone5); Destroy (clone6);
-		clone4 = Instantiate (hat1, emp1.transform.position, gameObject.transform.rotation) as GameObject;
-		clone5 = Instantiate (hat2, emp2.transform.position, gameObject.transform.rotation) as GameObject;
-		clone6 = Instantiate (hat3, emp3.transform.position, gameObject.transform.rotation) as GameObject;
+		clone4 = Instantiate (hat1, emp1.transform.position, gameObject.transform.rotation);
+		clone5 = Instantiate (hat2, emp2.transform.position, gameObject.transform.rotation);
+		clone6 = Instantiate (hat3, emp3.transform.position, gameObject.transform.rotation);
 		clone4.transform.parent = cloneofhat.transform;
 		clone5.transform.parent = cloneofhat.transform;
 		clone6.transform.parent = cloneofhat.transform;
@@ -57,9 +57,9 @@ public class DressingScene : MonoBehaviour {
 		for_hat.SetActive (false);
 		for_shoes.SetActive (true);
 		Destroy (clone7); Destroy (clone8); Destroy (clone9);
-		clone7 = Instantiate (sho1, emp1.transform.position, gameObject.transform.rotation) as GameObject;
-		clone8 = Instantiate (sho2, emp2.transform.position, gameObject.transform.rotation) as GameObject;
-		clone9 = Instantiate (sho3, emp3.transform.position, gameObject.transform.rotation) as GameObject;
+		clone7 = Instantiate (sho1, emp1.transform.position, gameObject.transform.rotation);
+		clone8 = Instantiate (sho2, emp2.transform.position, gameObject.transform.rotation);
+		clone9 = Instantiate (sho3, emp3.transform.position, gameObject.transform.rotation);
 		clone7.transform.parent = cloneofshoes.transform;
 		clone8.transform.parent = cloneofshoes.transform;
 		clone9.transform.parent = cloneofshoes.transform;
