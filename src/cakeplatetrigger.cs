@@ -113,7 +113,7 @@ public class cakeplatetrigger : MonoBehaviour {
 			col.gameObject.transform.GetChild(0).GetComponent<ParticleSystem>().Play();
 			yield return new WaitForSeconds (1f);
 			// botcount is static, so every instance shares it and nothing here resets it. Only
-			// forckaeeee and forckaee2 raise it, so the first bottle poured fades ck1, the second
+			// forbowl2 and forbowl3 raise it, so the first bottle poured fades ck1, the second
 			// ck2 and the third ck3. A further bottle at 2 sets hit3 again.
 			if(botcount == 0){
 				hit1 = true;
@@ -239,14 +239,14 @@ public class cakeplatetrigger : MonoBehaviour {
 		if (temp >= 1f) {
 			hit1 = false;
 			cream.transform.GetChild (0).GetComponent<ParticleSystem> ().Stop (); 
-			// The cream leaves after 2 s and the bowl arrives 0.2 s later. forckaeeee waits the
+			// The cream leaves after 2 s and the bowl arrives 0.2 s later. forbowl2 waits the
 			// same 2.2 s before making the bowl draggable.
 			iTween.MoveTo (cream, iTween.Hash ("Position", new Vector3 (6.48f, -1.44f, 0), "time", 1.0f, "islocal", true, "easetype", "linear", "delay", 2f));
 			iTween.RotateTo(cream, iTween.Hash ("Rotation", new Vector3(0f,0f,0f), "time", 1.0f, "islocal", true, "easetype", "linear","delay",2f));
 			done.Play();
 			comp.Play ();
 			iTween.MoveTo (bowl2, iTween.Hash ("Position", new Vector3 (2.8f, -2.07f, 0), "time", 1.0f, "islocal", true, "easetype", "linear", "delay", 2.2f));
-			StartCoroutine (forckaeeee ());
+			StartCoroutine (forbowl2 ());
 
 		}
 	}
@@ -265,7 +265,7 @@ public class cakeplatetrigger : MonoBehaviour {
 			done.Play();
 			comp.Play ();
 			iTween.MoveTo (bwol3, iTween.Hash ("Position", new Vector3 (2.8f, -2.07f, 0), "time", 1.0f, "islocal", true, "easetype", "linear", "delay", 2.2f));
-			StartCoroutine (forckaee2 ());
+			StartCoroutine (forbowl3 ());
 
 		}
 	}
@@ -284,14 +284,14 @@ public class cakeplatetrigger : MonoBehaviour {
 			iTween.MoveTo (cream3, iTween.Hash ("Position", new Vector3 (6.48f, -1.44f, 0), "time", 1.0f, "islocal", true, "easetype", "linear", "delay", 2f));
 			iTween.RotateTo(cream3, iTween.Hash ("Rotation", new Vector3(0f,0f,0f), "time", 1.0f, "islocal", true, "easetype", "linear","delay",2f));
 			iTween.MoveTo (plate2, iTween.Hash ("Position", new Vector3 (2.8f, -2.07f, 0), "time", 1.0f, "islocal", true, "easetype", "linear", "delay", 2.2f));
-			StartCoroutine (forcakee3 ());
+			StartCoroutine (fortexture ());
 			done.Play ();
 			comp.Play ();
 
 		}
 	}
 
-	IEnumerator forckaeeee()
+	IEnumerator forbowl2()
 	{
 		yield return new WaitForSeconds (2.2f);
 			bowl2.GetComponent<Drag>().enabled = true;
@@ -301,7 +301,7 @@ public class cakeplatetrigger : MonoBehaviour {
 
 	}
 
-	IEnumerator forckaee2()
+	IEnumerator forbowl3()
 	{
 		yield return new WaitForSeconds (2.2f);
 		bwol3.GetComponent<Drag>().enabled = true;
@@ -311,7 +311,7 @@ public class cakeplatetrigger : MonoBehaviour {
 
 	}
 
-	IEnumerator forcakee3()
+	IEnumerator fortexture()
 	{
 		yield return new WaitForSeconds (2.2f);
 		texture.GetComponent<Drag>().enabled = true;
