@@ -9,7 +9,7 @@ public class BakeryAndDressingTests : SceneTest {
 	static GameObject Trolley => Object.FindObjectOfType<ItemsInTRolly> ().gameObject;
 
 	[Fact]
-	public void B1_RequestAppearsAfterOneSecond(){
+	public void RequestAppearsAfterOneSecond(){
 		var bakery = Load<BakeryScene> ("5_Bakery_Scene");
 		Wait (0.9f);
 		Assert.Null (GameObject.Find ("item0(Clone)"));
@@ -23,7 +23,7 @@ public class BakeryAndDressingTests : SceneTest {
 	}
 
 	[Fact]
-	public void B1_ASecondVisitStartsFromTheFirstItem(){
+	public void ASecondVisitStartsFromTheFirstItem(){
 		Load<BakeryScene> ("5_Bakery_Scene");
 		Players.Bakery ();
 		var bakery = Load<BakeryScene> ("5_Bakery_Scene");
@@ -35,7 +35,7 @@ public class BakeryAndDressingTests : SceneTest {
 	}
 
 	[Fact]
-	public void B2_DraggedItemFollowsThePointerAndSnapsBack(){
+	public void DraggedItemFollowsThePointerAndSnapsBack(){
 		var bakery = Load<BakeryScene> ("5_Bakery_Scene");
 		GameObject item = bakery.items [2];
 		item.transform.localPosition = new Vector3 (1, 1, 0);
@@ -52,7 +52,7 @@ public class BakeryAndDressingTests : SceneTest {
 	}
 
 	[Fact]
-	public void B3_RequestedItemGoesIntoTheTrolleyAndTheNextIsAsked(){
+	public void RequestedItemGoesIntoTheTrolleyAndTheNextIsAsked(){
 		var bakery = Load<BakeryScene> ("5_Bakery_Scene");
 		var trolley = Trolley.GetComponent<ItemsInTRolly> ();
 		Wait (1.1f);
@@ -71,7 +71,7 @@ public class BakeryAndDressingTests : SceneTest {
 	}
 
 	[Fact]
-	public void B3_AnotherItemChangesNothing(){
+	public void AnotherItemChangesNothing(){
 		var bakery = Load<BakeryScene> ("5_Bakery_Scene");
 		Wait (1.1f);
 		Drop (bakery.items [1], Trolley);
@@ -85,7 +85,7 @@ public class BakeryAndDressingTests : SceneTest {
 	[Theory]
 	[InlineData (1, 1, 2)]
 	[InlineData (1, 2, 2)]
-	public void B3_TheSixthItemBringsNextAndUnlocksOnlyTheHighestLevel(int currentLevel, int unlockLevel, int after){
+	public void TheSixthItemBringsNextAndUnlocksOnlyTheHighestLevel(int currentLevel, int unlockLevel, int after){
 		Game.currentLevel = currentLevel;
 		GameSaveData.Instance.unlockLevel = unlockLevel;
 		var bakery = Load<BakeryScene> ("5_Bakery_Scene");
@@ -101,7 +101,7 @@ public class BakeryAndDressingTests : SceneTest {
 	}
 
 	[Fact]
-	public void B4_NextGoesBackToStoreSelection(){
+	public void TheBakeryNextGoesBackToStoreSelection(){
 		var bakery = Load<BakeryScene> ("5_Bakery_Scene");
 		bakery.next2 ();
 		Assert.True (bakery.end.isPlaying);
@@ -113,7 +113,7 @@ public class BakeryAndDressingTests : SceneTest {
 	[InlineData ("dress", "for_dress", "cloneofdress")]
 	[InlineData ("hat", "for_hat", "cloneofhat")]
 	[InlineData ("shoes", "for_shoes", "cloneofshoes")]
-	public void D1_CategoryShowsItsPanelAndThreeItemsEvenWhenPressedAgain(string category, string panel, string holder){
+	public void CategoryShowsItsPanelAndThreeItemsEvenWhenPressedAgain(string category, string panel, string holder){
 		var dressing = Load<DressingScene> ("LoadingScene");
 		dressing.gameObject.SendMessage (category);
 		dressing.gameObject.SendMessage (category);
@@ -126,7 +126,7 @@ public class BakeryAndDressingTests : SceneTest {
 	}
 
 	[Fact]
-	public void D2_ADressOnTheCharacterShowsAndUnlocksTheNextLevel(){
+	public void ADressOnTheCharacterShowsAndUnlocksTheNextLevel(){
 		Game.currentLevel = 2; GameSaveData.Instance.unlockLevel = 2;
 		var dressing = Load<DressingScene> ("LoadingScene");
 		var character = Object.FindObjectOfType<DressupTrig> ();
@@ -142,7 +142,7 @@ public class BakeryAndDressingTests : SceneTest {
 	}
 
 	[Fact]
-	public void D2_TheSecondHatChangesTheLookWithoutCounting(){
+	public void TheSecondHatChangesTheLookWithoutCounting(){
 		var dressing = Load<DressingScene> ("LoadingScene");
 		var character = Object.FindObjectOfType<DressupTrig> ();
 		dressing.hat (); Engine.Frame ();
@@ -154,7 +154,7 @@ public class BakeryAndDressingTests : SceneTest {
 	}
 
 	[Fact]
-	public void D3_NextGoesBackToStoreSelection(){
+	public void TheDressingNextGoesBackToStoreSelection(){
 		var dressing = Load<DressingScene> ("LoadingScene");
 		dressing.next2 ();
 		Assert.True (dressing.end.isPlaying);

@@ -9,7 +9,7 @@ public class CakeAndDecoTests : SceneTest {
 	static GameObject Car => Object.FindObjectOfType<CarTrig> ().gameObject;
 
 	[Fact]
-	public void C1_CakeCuttingStartsAtZeroAndNextGoesToDecoration(){
+	public void CakeCuttingStartsAtZeroAndNextGoesToDecoration(){
 		cakeplatetrigger.botcount = 2;
 		var maker = Load<CakeMaker> ("9_Cake_Cutting");
 		Engine.Frame ();
@@ -22,7 +22,7 @@ public class CakeAndDecoTests : SceneTest {
 	[Theory]
 	[InlineData ("pla", true)]
 	[InlineData ("Untagged", false)]
-	public void C2_APieOnThePlateTurnsOutAndBringsTheCream(string plateTag, bool turned){
+	public void APieOnThePlateTurnsOutAndBringsTheCream(string plateTag, bool turned){
 		var plate = Load<cakeplatetrigger> ("9_Cake_Cutting");
 		plate.tag = plateTag;
 		GameObject pie = GameObject.Find ("pie");
@@ -35,7 +35,7 @@ public class CakeAndDecoTests : SceneTest {
 	}
 
 	[Fact]
-	public void C3_EachCreamBottleFadesItsLayerAndBringsTheNextPie(){
+	public void EachCreamBottleFadesItsLayerAndBringsTheNextPie(){
 		var plate = Load<cakeplatetrigger> ("9_Cake_Cutting");
 		GameObject[] creams = { plate.cream, plate.cream2, plate.cream3 }, layers = { plate.ck1, plate.ck2, plate.ck3 }, nexts = { plate.bowl2, plate.bwol3, plate.texture };
 		for (int i = 0; i < 3; i++) {
@@ -55,7 +55,7 @@ public class CakeAndDecoTests : SceneTest {
 	}
 
 	[Fact]
-	public void C4_EachTextureUnlocksTheNextAndTheLastBringsNext(){
+	public void EachTextureUnlocksTheNextAndTheLastBringsNext(){
 		var plate = Load<cakeplatetrigger> ("9_Cake_Cutting");
 		GameObject[] textures = { plate.texture, plate.texture2, plate.texture3, plate.texture4, plate.texture5, plate.texture6, plate.texture7, plate.texture8 };
 		GameObject[] texts = { plate.text2, plate.text3, plate.text4, plate.text5, plate.text6, plate.text7, plate.text8, plate.text9 };
@@ -71,7 +71,7 @@ public class CakeAndDecoTests : SceneTest {
 	}
 
 	[Fact]
-	public void C5_CakePiecesSnapInAndTheBiscuitsGoToTheCar(){
+	public void CakePiecesSnapInAndTheBiscuitsGoToTheCar(){
 		var cake = Load<CakeOntrig> ("9_Cake_Cutting");
 		GameObject c1 = GameObject.Find ("c1"), c2 = GameObject.Find ("c2");
 		Drop (c1, cake.gameObject);
@@ -91,7 +91,7 @@ public class CakeAndDecoTests : SceneTest {
 	}
 
 	[Fact]
-	public void K1_PlateSlidesInThenItsFirstChildIsDraggable(){
+	public void PlateSlidesInThenItsFirstChildIsDraggable(){
 		Game.machcount = 2;
 		var deco = Load<DecoCake> ("10_Deco_Cake");
 		Engine.Frame ();
@@ -106,7 +106,7 @@ public class CakeAndDecoTests : SceneTest {
 	[InlineData ("blu_col", 0)]
 	[InlineData ("bro_col", 2)]
 	[InlineData ("sky_col", 3)]
-	public void K2_AColourButtonChoosesTheBowlColour(string button, int colour){
+	public void AColourButtonChoosesTheBowlColour(string button, int colour){
 		var deco = Load<DecoCake> ("10_Deco_Cake");
 		deco.gameObject.SendMessage (button);
 		Assert.Equal (colour, Game.colorcount);
@@ -117,7 +117,7 @@ public class CakeAndDecoTests : SceneTest {
 	}
 
 	[Fact]
-	public void K3_TwoBiscuitsOnTheCartEnableTheColours(){
+	public void TwoBiscuitsOnTheCartEnableTheColours(){
 		var deco = Load<DecoCake> ("10_Deco_Cake");
 		var car = Car.GetComponent<CarTrig> ();
 		Wait (2.1f);
@@ -135,7 +135,7 @@ public class CakeAndDecoTests : SceneTest {
 	[Theory]
 	[InlineData ("blu_col", "blu_layer")]
 	[InlineData ("sky_col", "sky_layer")]
-	public void K4_TheChosenColourPoursOnTheCart(string button, string layer){
+	public void TheChosenColourPoursOnTheCart(string button, string layer){
 		var deco = Load<DecoCake> ("10_Deco_Cake");
 		var car = Car.GetComponent<CarTrig> ();
 		deco.gameObject.SendMessage (button);
@@ -154,7 +154,7 @@ public class CakeAndDecoTests : SceneTest {
 	}
 
 	[Fact]
-	public void K5_AToppingShowsAloneAndBringsNext(){
+	public void AToppingShowsAloneAndBringsNext(){
 		var deco = Load<DecoCake> ("10_Deco_Cake");
 		deco.top2 ();
 		Assert.Equal (new[] { false, true, false }, new[] { deco.to1, deco.to2, deco.to3 }.Select (t => t.activeSelf));
@@ -164,7 +164,7 @@ public class CakeAndDecoTests : SceneTest {
 	}
 
 	[Fact]
-	public void K6_NextGoesToTheFinalScene(){
+	public void NextGoesToTheFinalScene(){
 		var deco = Load<DecoCake> ("10_Deco_Cake");
 		deco.next2 ();
 		Assert.True (deco.end.isPlaying);
@@ -174,7 +174,7 @@ public class CakeAndDecoTests : SceneTest {
 	}
 
 	[Fact]
-	public void E1_FourPanelOpeningsBringNext(){
+	public void FourPanelOpeningsBringNext(){
 		var scene = Load<DecoScene> ("10_Deco_Cake");
 		scene.openincre (); scene.openglas (); scene.openplates ();
 		Assert.Equal (new[] { false, false, true }, scene.btn_panels.Select (p => p.activeSelf));
@@ -188,7 +188,7 @@ public class CakeAndDecoTests : SceneTest {
 	}
 
 	[Fact]
-	public void E2_ChoicesShowOneItemEach(){
+	public void ChoicesShowOneItemEach(){
 		var scene = Load<DecoScene> ("10_Deco_Cake");
 		scene.incree (2); scene.platesss (3); scene.forksss (1);
 		Assert.Equal (new[] { false, true, false, false }, scene.forincre.Select (o => o.activeSelf));
@@ -202,7 +202,7 @@ public class CakeAndDecoTests : SceneTest {
 	}
 
 	[Fact]
-	public void F1_MilkAndFlourUnlockTheColourOfTheRound(){
+	public void MilkAndFlourUnlockTheColourOfTheRound(){
 		Game.bottlcount = 2;
 		var mixer = Load<ColorMixing> ("ColorMixing");
 		var bowl = mixer.bowl.GetComponent<BowlTig> ();
@@ -220,7 +220,7 @@ public class CakeAndDecoTests : SceneTest {
 	}
 
 	[Fact]
-	public void F2_EachFullBowlBringsTheNextAndTheFourthBringsNext(){
+	public void EachFullBowlBringsTheNextAndTheFourthBringsNext(){
 		Game.machcount = 2;
 		var mixer = Load<ColorMixing> ("ColorMixing");
 		Engine.Frame ();
@@ -245,7 +245,7 @@ public class CakeAndDecoTests : SceneTest {
 	}
 
 	[Fact]
-	public void F3_NextGoesToCakeCutting(){
+	public void NextGoesToCakeCutting(){
 		var mixer = Load<ColorMixing> ("ColorMixing");
 		mixer.next2 ();
 		Assert.Equal (7, Game.sc_count);

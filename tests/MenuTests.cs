@@ -6,7 +6,7 @@ using static Host;
 /// <summary>1_Main_Scene, 2_Goto_Store, 3_Store_Selection_Scene, 11_final_Scene and the saved progress.</summary>
 public class MenuTests : SceneTest {
 	[Fact]
-	public void M1_FreshRunClearsEveryCounterOneFrameAfterStart(){
+	public void FreshRunClearsEveryCounterOneFrameAfterStart(){
 		var g = Game;
 		g.sc_count = g.biscount = g.eggcount = g.bottlcount = g.machcount = g.dresscount = g.itemcount = g.topingcount = g.nu = g.nu2 = g.nu3 = 1;
 		g.flour = g.flour2 = true;
@@ -21,7 +21,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M1_BackFromTheFinalSceneTheSoundIsOff(){
+	public void BackFromTheFinalSceneTheSoundIsOff(){
 		Game.bg_s = true;
 		var main = Load<MainScene> ("1_Main_Scene");
 		Engine.Frame ();
@@ -29,7 +29,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M2_SidePanelSlidesInAndOut(){
+	public void SidePanelSlidesInAndOut(){
 		var main = Load<MainScene> ("1_Main_Scene");
 		main.mdial ();
 		Assert.False (main.dialo.activeSelf);
@@ -45,7 +45,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M3_ExitDialogPausesUntilCrossAndTickQuits(){
+	public void ExitDialogPausesUntilCrossAndTickQuits(){
 		var main = Load<MainScene> ("1_Main_Scene");
 		main.exit ();
 		Assert.True (main.emp.activeSelf);
@@ -58,7 +58,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M3_PauseHoldsThePlayLoadUntilCross(){
+	public void PauseHoldsThePlayLoadUntilCross(){
 		var main = Load<MainScene> ("1_Main_Scene");
 		Click (main.p);
 		main.exit (); Wait (3);
@@ -68,7 +68,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M4_MusicButtonsAndTheSoundOutlivesTheScene(){
+	public void MusicButtonsAndTheSoundOutlivesTheScene(){
 		var main = Load<MainScene> ("1_Main_Scene");
 		Click (main.von);
 		Assert.True (main.bg.isPlaying);
@@ -80,7 +80,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void M5_PlayClicksOnceAndLoadsTheStoreIntroAfterTwoSeconds(){
+	public void PlayClicksOnceAndLoadsTheStoreIntroAfterTwoSeconds(){
 		var main = Load<MainScene> ("1_Main_Scene");
 		Click (main.p);
 		Assert.True (main.clk.isPlaying);
@@ -95,7 +95,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void G1_ObjectiveTypesThenEnablesGo(){
+	public void ObjectiveTypesThenEnablesGo(){
 		var go = Load<GotoScene> ("2_Goto_Store");
 		Wait (0.1f);
 		Assert.True (go.dontpla.isPlaying);
@@ -108,7 +108,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void G2_GoDeletesProgressAndLoadsStoreSelection(){
+	public void GoDeletesProgressAndLoadsStoreSelection(){
 		GameSaveData.Instance.unlockLevel = 3;
 		GameDataHelper.SaveProgess ();
 		var go = Load<GotoScene> ("2_Goto_Store");
@@ -122,7 +122,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void G3_StartDialogHidesAfterFiveSeconds(){
+	public void StartDialogHidesAfterFiveSeconds(){
 		var dialog = Load<DialogShow> ("2_Goto_Store");
 		Wait (4.9f);
 		Assert.True (dialog.StartDialog.activeSelf && dialog.DialogText.activeSelf);
@@ -134,7 +134,7 @@ public class MenuTests : SceneTest {
 	[InlineData (1)]
 	[InlineData (2)]
 	[InlineData (3)]
-	public void S1_LevelLocksFollowTheSavedProgress(int saved){
+	public void LevelLocksFollowTheSavedProgress(int saved){
 		GameSaveData.Instance.unlockLevel = saved;
 		GameDataHelper.SaveProgess ();
 		GameSaveData.Instance = new GameSaveData ();
@@ -150,7 +150,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void S1_ProgressIsReadOnlyOnTheFirstVisit(){
+	public void ProgressIsReadOnlyOnTheFirstVisit(){
 		Game.gameDataInit = true;
 		GameSaveData.Instance.unlockLevel = 2;
 		var selection = Load<StoreSelectionScene> ("3_Store_Selection_Scene");
@@ -163,7 +163,7 @@ public class MenuTests : SceneTest {
 	[InlineData ("store", 1, 2, "4_Road_scene", false)]
 	[InlineData ("dress", 2, 4, "LoadingScene", true)]
 	[InlineData ("make", 3, 6, "7_Making_Mixture", true)]
-	public void S2_ChoosingALevelLoadsIt(string button, int level, int scCount, string scene, bool ad){
+	public void ChoosingALevelLoadsIt(string button, int level, int scCount, string scene, bool ad){
 		var selection = Load<StoreSelectionScene> ("3_Store_Selection_Scene");
 		Engine.Frame ();
 		selection.gameObject.SendMessage (button);
@@ -175,7 +175,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void S3_ResetDataDeletesTheProgress(){
+	public void ResetDataDeletesTheProgress(){
 		GameSaveData.Instance.unlockLevel = 2;
 		GameDataHelper.SaveProgess ();
 		Load<StoreSelectionScene> ("3_Store_Selection_Scene").resetdata ();
@@ -184,7 +184,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void Z1_FinalSceneShowsTheAdAndGoesBackToTheMenu(){
+	public void FinalSceneShowsTheAdAndGoesBackToTheMenu(){
 		AdsHandler.Instance.InitializeAdmobInterstitial ();
 		var final = Load<FinalScene> ("11_final_Scene");
 		Engine.Frame ();
@@ -197,7 +197,7 @@ public class MenuTests : SceneTest {
 	}
 
 	[Fact]
-	public void P1_ProgressOutlivesTheProcessUntilDeleted(){
+	public void ProgressOutlivesTheProcessUntilDeleted(){
 		GameSaveData.Instance.unlockLevel = 3;
 		GameDataHelper.SaveProgess ();
 		Assert.Contains ("unlockLevel=3", System.IO.File.ReadAllLines (System.IO.Path.Combine (saveDir, "PlayerPrefs.txt")));

@@ -10,7 +10,7 @@ public class MixtureAndOvenTests : SceneTest {
 	static Vector3 Scale(GameObject o) => o.transform.localScale;
 
 	[Fact]
-	public void X1_FirstHintAfterOneSecond(){
+	public void FirstHintAfterOneSecond(){
 		AdsHandler.Instance.InitializeAdmobInterstitial ();
 		var mix = Load<mixture> ("7_Making_Mixture");
 		Wait (0.9f);
@@ -24,7 +24,7 @@ public class MixtureAndOvenTests : SceneTest {
 	[InlineData (0, "milklayer", 1)]
 	[InlineData (1, "oillayer", 2)]
 	[InlineData (2, "florlayer", 4)]
-	public void X2_AnIngredientFillsItsLayerAndUnlocksTheNext(int ingredient, string layer, int next){
+	public void AnIngredientFillsItsLayerAndUnlocksTheNext(int ingredient, string layer, int next){
 		Load<mixture> ("7_Making_Mixture");
 		Unlock (Material (ingredient));
 		Drop (Material (ingredient), Bowl.gameObject);
@@ -36,7 +36,7 @@ public class MixtureAndOvenTests : SceneTest {
 	}
 
 	[Fact]
-	public void X2_ButterBringsTheMachine(){
+	public void ButterBringsTheMachine(){
 		var mix = Load<mixture> ("7_Making_Mixture");
 		Unlock (Material (4));
 		Drop (Material (4), Bowl.gameObject);
@@ -46,7 +46,7 @@ public class MixtureAndOvenTests : SceneTest {
 	}
 
 	[Fact]
-	public void X2_TheThirdEggSetsTheSecondStage(){
+	public void TheThirdEggSetsTheSecondStage(){
 		var mix = Load<mixture> ("7_Making_Mixture");
 		for (int i = 0; i < 3; i++) {
 			GameObject egg = mix.mat3.transform.GetChild (i).gameObject;
@@ -63,7 +63,7 @@ public class MixtureAndOvenTests : SceneTest {
 	}
 
 	[Fact]
-	public void X3_MixerStagesAndStopKeepsTheFade(){
+	public void MixerStagesAndStopKeepsTheFade(){
 		var mix = Load<mixture> ("7_Making_Mixture");
 		mix.play ();
 		Assert.True (Game.flour && mix.mach_s.isPlaying && mix.machine.GetComponent<tk2dSpriteAnimator> ().enabled);
@@ -90,7 +90,7 @@ public class MixtureAndOvenTests : SceneTest {
 	}
 
 	[Fact]
-	public void X4_TheMixPoursIntoTheTin(){
+	public void TheMixPoursIntoTheTin(){
 		var mix = Load<mixture> ("7_Making_Mixture");
 		var tin = mix.mix_bowl.GetComponent<bowlmixtrig> ();
 		mix.bowl2.SetActive (true);
@@ -108,7 +108,7 @@ public class MixtureAndOvenTests : SceneTest {
 	}
 
 	[Fact]
-	public void X5_TheOvenBakesForTenSecondsAndStopsAtZero(){
+	public void TheOvenBakesForTenSecondsAndStopsAtZero(){
 		var mix = Load<mixture> ("7_Making_Mixture");
 		var oven = mix.oven_body.GetComponent<Oventrigger> ();
 		mix.onov ();
@@ -134,7 +134,7 @@ public class MixtureAndOvenTests : SceneTest {
 	}
 
 	[Fact]
-	public void X6_TheTrayComesOut(){
+	public void TheTrayComesOut(){
 		var mix = Load<mixture> ("7_Making_Mixture");
 		var tray = mix.trayout.GetComponent<outTRig> ();
 		mix.in_oven.SetActive (true);
@@ -147,7 +147,7 @@ public class MixtureAndOvenTests : SceneTest {
 	}
 
 	[Fact]
-	public void X7_NextLoadsAnAdAndTheOvenScene(){
+	public void NextLoadsAnAdAndTheOvenScene(){
 		var mix = Load<mixture> ("7_Making_Mixture");
 		mix.next2 ();
 		Assert.True (mix.end.isPlaying);
@@ -157,7 +157,7 @@ public class MixtureAndOvenTests : SceneTest {
 	}
 
 	[Fact]
-	public void O1_OvenSceneStartsAtTen(){
+	public void OvenSceneStartsAtTen(){
 		PlaceBowlTriger.counterfor = 3; ForOvenTrigger.timmer = 2;
 		var oven = Load<ForOvenTrigger> ("8_OvenScene");
 		Engine.Frame ();
@@ -166,7 +166,7 @@ public class MixtureAndOvenTests : SceneTest {
 	}
 
 	[Fact]
-	public void O2_ABowlInTheOvenBakes(){
+	public void ABowlInTheOvenBakes(){
 		var oven = Load<ForOvenTrigger> ("8_OvenScene");
 		GameObject bowl = GameObject.Find ("raw_bowl");
 		Drop (bowl, oven.gameObject);
@@ -185,7 +185,7 @@ public class MixtureAndOvenTests : SceneTest {
 	[Theory]
 	[InlineData ("emp", true)]
 	[InlineData ("Untagged", false)]
-	public void O3_TheBakedBowlFillsTheEmptySpot(string spotTag, bool placed){
+	public void TheBakedBowlFillsTheEmptySpot(string spotTag, bool placed){
 		var oven = Load<ForOvenTrigger> ("8_OvenScene");
 		var spot = oven.emp_obj.GetComponent<PlaceBowlTriger> ();
 		oven.emp_obj.tag = spotTag;
@@ -203,7 +203,7 @@ public class MixtureAndOvenTests : SceneTest {
 	}
 
 	[Fact]
-	public void O4_NextLoadsTheDecoration(){
+	public void NextLoadsTheDecoration(){
 		Load<OvenScene> ("8_OvenScene").next2 ();
 		Engine.Frame ();
 		Assert.Equal ("10_Deco_Cake", Engine.LoadedScene);

@@ -5,7 +5,7 @@ using static Host;
 /// <summary>4_Road_scene, 4_MiniGame and 4_MiniGame4a.</summary>
 public class RoadAndMiniGameTests : SceneTest {
 	[Fact]
-	public void R1_HoldingGoDrivesTheCar(){
+	public void HoldingGoDrivesTheCar(){
 		var road = Load<RoadScene> ("4_Road_scene");
 		road.go_btnd ();
 		Assert.False (road.go_btn.GetComponent<Animator> ().enabled);
@@ -15,7 +15,7 @@ public class RoadAndMiniGameTests : SceneTest {
 	}
 
 	[Fact]
-	public void R2_TheStopTriggerStopsTheCarOnce(){
+	public void TheStopTriggerStopsTheCarOnce(){
 		var road = Load<RoadScene> ("4_Road_scene");
 		var stop = Object.FindObjectOfType<StopTrigerer> ();
 		road.go_btnd ();
@@ -32,7 +32,7 @@ public class RoadAndMiniGameTests : SceneTest {
 	}
 
 	[Fact]
-	public void R3_NextLoadsTheBakery(){
+	public void NextLoadsTheBakery(){
 		var road = Load<RoadScene> ("4_Road_scene");
 		road.next2 ();
 		Assert.True (road.clk.isPlaying);
@@ -41,7 +41,7 @@ public class RoadAndMiniGameTests : SceneTest {
 	}
 
 	[Fact]
-	public void N1_EachJumpIsAnImpulseOfSeven(){
+	public void EachJumpIsAnImpulseOfSeven(){
 		var game = Load<MiniGame> ("4_MiniGame");
 		Engine.Frame ();
 		game.jump ();
@@ -49,7 +49,7 @@ public class RoadAndMiniGameTests : SceneTest {
 	}
 
 	[Fact]
-	public void N2_EachTouchScoresAndPauses(){
+	public void EachTouchScoresAndPauses(){
 		SocreCounter.score = 4;
 		var counter = Load<SocreCounter> ("4_MiniGame");
 		GameObject car = Object.FindObjectOfType<MiniGame> ().car;
@@ -63,7 +63,7 @@ public class RoadAndMiniGameTests : SceneTest {
 	}
 
 	[Fact]
-	public void N3_EndTriggerPausesAndShowsTheDialog(){
+	public void EndTriggerPausesAndShowsTheDialog(){
 		var end = Load<ENdTriger> ("4_MiniGame");
 		Engine.Touch (Object.FindObjectOfType<MiniGame> ().car, end.gameObject);
 		Assert.Equal (0, Time.timeScale);
@@ -71,7 +71,7 @@ public class RoadAndMiniGameTests : SceneTest {
 	}
 
 	[Fact]
-	public void N4_FinishStopsTheCarAndBringsNext(){
+	public void FinishStopsTheCarAndBringsNext(){
 		var finish = Load<EndOfTheScene> ("4_MiniGame");
 		GameObject car = Object.FindObjectOfType<MiniGame> ().car;
 		Engine.Touch (car, finish.gameObject);
@@ -82,7 +82,7 @@ public class RoadAndMiniGameTests : SceneTest {
 	}
 
 	[Fact]
-	public void N5_ACoinSoundsOnce(){
+	public void ACoinSoundsOnce(){
 		var coin = Load<Cointrigerscript> ("4_MiniGame");
 		GameObject car = Object.FindObjectOfType<MiniGame> ().car;
 		Engine.Touch (car, coin.gameObject);
@@ -96,7 +96,7 @@ public class RoadAndMiniGameTests : SceneTest {
 	[Theory]
 	[InlineData ("rep", "4_MiniGame")]
 	[InlineData ("menu", "4_MiniGame4a")]
-	public void N6_ButtonsLoadAndResumeTime(string button, string scene){
+	public void ButtonsLoadAndResumeTime(string button, string scene){
 		var game = Load<MiniGame> ("4_MiniGame");
 		Time.timeScale = 0;
 		game.gameObject.SendMessage (button);
@@ -106,7 +106,7 @@ public class RoadAndMiniGameTests : SceneTest {
 	}
 
 	[Fact]
-	public void N6_ExitQuitsAndScene2aGoesToTheBakery(){
+	public void ExitQuitsAndScene2aGoesToTheBakery(){
 		Load<MiniGame> ("4_MiniGame").exit ();
 		Assert.True (Engine.quit);
 		Load<Scene2a> ("4_MiniGame4a").next2 ();
