@@ -213,14 +213,14 @@ public static class Scenes {
 		Alias ("bowl2", bowl);
 		foreach (GameObject layer in Children (N ("car_color"), "car_colour", 4, typeof(tk2dSprite)))
 			layer.GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
-		var deco2 = Script<DecoScene> ("DecoScene");
-		deco2.btn_panels = Children (N ("panels"), "panel", 3);
-		deco2.forincre = Children (N ("incre"), "incre", 4);
-		deco2.forglass = Children (N ("glasses"), "glass", 4);
-		deco2.forplate = Children (N ("dishes"), "dish", 4);
-		deco2.forforks = Children (N ("forks"), "fork", 4);
+		var panels = Script<DecoScene> ("DecoScene");
+		panels.btn_panels = Children (N ("panels"), "panel", 3);
+		panels.forincre = Children (N ("incre"), "incre", 4);
+		panels.forglass = Children (N ("glasses"), "glass", 4);
+		panels.forplate = Children (N ("dishes"), "dish", 4);
+		panels.forforks = Children (N ("forks"), "fork", 4);
 		Hide (N ("ind1"), N ("ind2"), N ("ind3"), N ("ind4"), N ("ind5"), N ("to1"), N ("to2"), N ("to3"));
-		Wire (deco); Wire (car); Wire (deco2);
+		Wire (deco); Wire (car); Wire (panels);
 	}
 
 	static void Final(){
